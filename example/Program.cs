@@ -45,9 +45,12 @@ public static class Program
                     string[] xy = word.Substring(6).Split(',');
                     Input.mousePosition = new Vector3(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture), 0);
                 }
-                else if (word.StartsWith("ui=") && !Game.Press(word.Substring(3)))
+                else if (word.StartsWith("ui="))
                 {
-                    Console.WriteLine("No button named " + word.Substring(3));
+                    if (!Game.Press(word.Substring(3)))
+                    {
+                        Console.WriteLine("No button named " + word.Substring(3));
+                    }
                 }
                 else if (Keys.TryGetValue(word.ToUpperInvariant(), out KeyCode key))
                 {
