@@ -46,9 +46,15 @@ namespace UnityEngine
         public static GameObject Prefab(string name)
         {
             GameObject prefab = new GameObject(name);
-            objects.Remove(prefab);
-            prefab.live = false;
+            TakeOut(prefab);
             return prefab;
+        }
+
+        /// <summary>Takes the object out of the scene: Find, messages and physics no longer see it.</summary>
+        internal static void TakeOut(GameObject gone)
+        {
+            objects.Remove(gone);
+            gone.live = false;
         }
 
         public static void Reset()
@@ -123,11 +129,7 @@ namespace UnityEngine
                 }
             }
 
-            foreach (GameObject gone in doomed)
-            {
-                objects.Remove(gone);
-                gone.live = false;
-            }
+            doomed.ForEach(TakeOut);
             doomed.Clear();
             inFrame = false;
             SceneManager.LoadPending();

@@ -52,11 +52,7 @@ namespace UnityEngine.SceneManagement
                 if (mode == LoadSceneMode.Single)
                 {
                     // Every object not kept by DontDestroyOnLoad goes with the scenes it was in.
-                    foreach (GameObject o in Engine.objects.FindAll(o => !o.kept))
-                    {
-                        Engine.objects.Remove(o);
-                        o.live = false;
-                    }
+                    Engine.objects.FindAll(o => !o.kept).ForEach(Engine.TakeOut);
                     scenes.Clear();
                 }
                 Scene scene = new Scene { name = name };
