@@ -123,7 +123,7 @@ public static class Game
         WeaponScript weapon = player.AddComponent<WeaponScript>();
         weapon.PlayerBullet = playerBullet;
         weapon.shotStart = player.transform;
-        weapon.startTimeBtwShots = 10;
+        weapon.startTimeBtwShots = 0.15f;
 
         Keep(Make("Reticle", 0, 0)).AddComponent<ReticleScript>();
 

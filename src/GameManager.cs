@@ -28,10 +28,10 @@ public class GameManager : MonoBehaviour
 
     public void Awake()
     {
-        // Together with vSyncCount set to 1 this sets the frame rate. Update sets 60 again if
+        // vSync is off, as the target frame rate is ignored with it on. Update sets 60 again if
         // anything changes it.
         Application.targetFrameRate = 60;
-        QualitySettings.vSyncCount = 1;
+        QualitySettings.vSyncCount = 0;
     }
 
     public void Start()

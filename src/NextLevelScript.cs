@@ -22,6 +22,8 @@ public class NextLevelScript : MonoBehaviour
 
     public bool canLoad;
 
+    public bool isLoading;
+
 
     // Start is called before the first frame update
     void Start()
@@ -54,13 +56,13 @@ public class NextLevelScript : MonoBehaviour
             isPlayerTouching = false;
         }
 
-        if (isPlayerTouching && Input.GetKeyDown(KeyCode.E))
+        if (isPlayerTouching && !isLoading && Input.GetKeyDown(KeyCode.E))
         {
             // The player is kept through the single-mode load, which keeps its currentFloor and
             // coins for the next floor.
             DontDestroyOnLoad(playerObject);
-            // Pressing E again before the load starts a second coroutine, and each one adds a
-            // floor.
+            // Only the first press starts the load, so the floor goes up by one.
+            isLoading = true;
             StartCoroutine("LoadNext");
             
         }

@@ -196,9 +196,12 @@ public class UpgradeItemScript : MonoBehaviour
         }
     }
 
-    //Set isInteractable to false on exit collision
+    //Set isInteractable to false on the player's exit collision
     public void OnCollisionExit2D(Collision2D collision)
     {
-        playerObject.GetComponent<PlayerScript>().isInteractableItem = false;
+        if(collision.gameObject.CompareTag("Player"))
+        {
+            playerObject.GetComponent<PlayerScript>().isInteractableItem = false;
+        }
     }
 }

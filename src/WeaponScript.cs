@@ -31,7 +31,7 @@ public class WeaponScript : MonoBehaviour
 
         
         //Instantiates player's bullets when they click.
-        if(timeBtwShots <= 1 && Input.GetMouseButtonDown(0))
+        if(timeBtwShots <= 0 && Input.GetMouseButtonDown(0))
         {
             Instantiate(PlayerBullet, shotStart.position, shotStart.transform.rotation);
             timeBtwShots = startTimeBtwShots;
@@ -39,7 +39,7 @@ public class WeaponScript : MonoBehaviour
 
         if(timeBtwShots > 0)
         {
-            timeBtwShots -= 1;
+            timeBtwShots -= Time.deltaTime;
         }
 
 

@@ -309,6 +309,13 @@ public class JobTests
         Assert.Equal(7, player.coinAmount);
         Assert.Equal("Floor 2", Floor.Hud.floorNumberDisplay.text);
         Assert.Equal("HP: 6 / 6", Floor.Find<EnemyScript>("Enemy").HPTEXT.text);
+
+        // A second E during the fade, then a slow frame past both seconds: one floor, not two.
+        Floor.Press(KeyCode.E);
+        Floor.Press(KeyCode.E);
+        Engine.Step(1.1f);
+        Game.Play(1);
+        Assert.Equal("Floor 3", Floor.Hud.floorNumberDisplay.text);
     }
 
     [Fact]
