@@ -43,9 +43,6 @@ public class PlayerScript : MonoBehaviour
             currentFloor = 1;
         }
 
-        Upgrade temp = new Upgrade();
-
-
         movementEnabled = true;
     }
 
@@ -265,16 +262,14 @@ public class PlayerScript : MonoBehaviour
     }
 
     //Add pickup to array
-    public void PickupItem(Upgrade type)
+    public void PickupItem(Upgrade upgrade)
     {
         //Iterating through the array and checking which spot is empty
-        int count = inventoryArray.Length;
-
-        for (int i = 0; i <= count - 1; i++)
+        for (int i = 0; i < inventoryArray.Length; i++)
         {
             if (inventoryArray[i] == null)
             {
-                inventoryArray[i] = type;
+                inventoryArray[i] = upgrade;
                 break;
             }
         }

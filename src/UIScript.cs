@@ -105,9 +105,9 @@ public class UIScript : MonoBehaviour
 
     }
 
-    public void DiscardItem(int type)
+    public void DiscardItem(int slot)
     {
-        playerScript.DiscardItem(type);
+        playerScript.DiscardItem(slot);
     }
 
     /// <summary>
