@@ -81,15 +81,15 @@ public class GameManager : MonoBehaviour
 
             switch(N1Pool)
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("PartNA");
                     SlotN1Loaded = true;
                     break;
-                case 2:
+                case PARTB:
                     loadSceneWithName("PartNB");
                     SlotN1Loaded = true;
                     break;
-                case 3:
+                case PARTC:
                     loadSceneWithName("PartNC");
                     SlotN1Loaded = true;
                     break;
@@ -101,15 +101,15 @@ public class GameManager : MonoBehaviour
             int S1Pool = Random.Range(1, 4);
             switch (S1Pool)
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("PartSA");
                     SlotS1Loaded = true;
                     break;
-                case 2:
+                case PARTB:
                     loadSceneWithName("PartSB");
                     SlotS1Loaded = true;
                     break;
-                case 3:
+                case PARTC:
                     loadSceneWithName("PartSC");
                     SlotS1Loaded = true;
                     break;
@@ -121,15 +121,15 @@ public class GameManager : MonoBehaviour
             int E1Pool = Random.Range(1, 4);
             switch (E1Pool)
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("PartEA");
                     SlotE1Loaded = true;
                     break;
-                case 2:
+                case PARTB:
                     loadSceneWithName("PartEB");
                     SlotE1Loaded = true;
                     break;
-                case 3:
+                case PARTC:
                     loadSceneWithName("PartEC");
                     SlotE1Loaded = true;
                     break;
@@ -141,15 +141,15 @@ public class GameManager : MonoBehaviour
             int W1Pool = Random.Range(1, 4);
             switch (W1Pool)
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("PartWA");
                     SlotW1Loaded = true;
                     break;
-                case 2:
+                case PARTB:
                     loadSceneWithName("PartWB");
                     SlotW1Loaded = true;
                     break;
-                case 3:
+                case PARTC:
                     loadSceneWithName("PartWC");
                     SlotW1Loaded = true;
                     break;
@@ -164,19 +164,19 @@ public class GameManager : MonoBehaviour
             int N2Pool = Random.Range(1, 6);
             switch (N2Pool)
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("PartNC1");
                     break;
-                case 2:
+                case PARTB:
                     loadSceneWithName("PartNC2");
                     break;
-                case 3:
+                case PARTC:
                     loadSceneWithName("PartNC3");
                     break;
-                case 4:
+                case PARTD:
                     loadSceneWithName("PartNT");
                     break;
-                case 5:
+                case PARTE:
                     loadSceneWithName("PartNShop");
                     break;
 
@@ -189,19 +189,19 @@ public class GameManager : MonoBehaviour
             int S2Pool = Random.Range(1, 6);
             switch (S2Pool)
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("PartSC1");
                     break;
-                case 2:
+                case PARTB:
                     loadSceneWithName("PartSC2");
                     break;
-                case 3:
+                case PARTC:
                     loadSceneWithName("PartSC3");
                     break;
-                case 4:
+                case PARTD:
                     loadSceneWithName("PartST");
                     break;
-                case 5:
+                case PARTE:
                     loadSceneWithName("PartSShop");
                     break;
             }
@@ -212,19 +212,19 @@ public class GameManager : MonoBehaviour
             int E2Pool = Random.Range(1, 6);
             switch (E2Pool)
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("PartEC1");
                     break;
-                case 2:
+                case PARTB:
                     loadSceneWithName("PartEC2");
                     break;
-                case 3:
+                case PARTC:
                     loadSceneWithName("PartEC3");
                     break;
-                case 4:
+                case PARTD:
                     loadSceneWithName("PartET");
                     break;
-                case 5:
+                case PARTE:
                     loadSceneWithName("PartEShop");
                     break;
             }
@@ -235,19 +235,19 @@ public class GameManager : MonoBehaviour
             int W2Pool = Random.Range(1, 6);
             switch (W2Pool)
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("PartWC1");
                     break;
-                case 2:
+                case PARTB:
                     loadSceneWithName("PartWC2");
                     break;
-                case 3:
+                case PARTC:
                     loadSceneWithName("PartWC3");
                     break;
-                case 4:
+                case PARTD:
                     loadSceneWithName("PartWT");
                     break;
-                case 5:
+                case PARTE:
                     loadSceneWithName("PartWShop");
                     break;
             }
@@ -266,39 +266,39 @@ public class GameManager : MonoBehaviour
             int N1Pool = Random.Range(1, 10);
             switch (N1Pool)
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("N1A");
                     SlotN1Loaded = true;
                     break;
-                case 2:
+                case PARTB:
                     loadSceneWithName("N1B");
                     SlotN1Loaded = true;
                     break;
-                case 3:
+                case PARTC:
                     loadSceneWithName("N1C");
                     SlotN1Loaded = true;
                     break;
-                case 4:
+                case PARTD:
                     loadSceneWithName("N2A");
                     SlotN1Loaded = true;
                     break;
-                case 5:
+                case PARTE:
                     loadSceneWithName("N2B");
                     SlotN1Loaded = true;
                     break;
-                case 6:
+                case PARTF:
                     loadSceneWithName("N2C");
                     SlotN1Loaded = true;
                     break;
-                case 7:
+                case PARTG:
                     loadSceneWithName("N3A");
                     SlotN1Loaded = true;
                     break;
-                case 8:
+                case PARTH:
                     loadSceneWithName("N3B");
                     SlotN1Loaded = true;
                     break;
-                case 9:
+                case PARTI:
                     loadSceneWithName("N3C");
                     SlotN1Loaded = true;
                     break;
