@@ -6,8 +6,8 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>One test a job of ../shared/JOBS.md, played through the example's scenes.</summary>
-public class JobTests
+/// <summary>One test for each part of the game, played through the example's scenes.</summary>
+public class PlayTests
 {
     // With this seed the shop's spawner puts down its damage upgrade.
     const int DamageShop = 1;
